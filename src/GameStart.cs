@@ -16,7 +16,7 @@ public class GameStart : MonoBehaviour
 {
 
     //读取文件的路径
-    string strUrl = ZENDENIA.isWebGL() && !ZENDENIA.isEditor() ? "http://content.example:8092" : "http://192.168.0.160:8090";
+    public string strUrl = ZENDENIA.isWebGL() && !ZENDENIA.isEditor() ? "http://content.example:8092" : "http://192.168.0.160:8090";
     //顺着先后顺序读取进场景，可以制定若干个场景作为游戏的出发场景。
     string[] arrStrSceneName = new string[] { };
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WeiXinAliPay;
 using DG.Tweening;
 
 
@@ -34,7 +33,7 @@ public class UIRootSuYingQu : UIRootBase
     public GameObject objFangcheData;
     public GameObject objMuwuData;
 
-    public PPPCameraControl cameraControl;
+    public ZENDENIACameraControl cameraControl;
 
     public void Start()
     {
@@ -86,7 +85,7 @@ public class UIRootSuYingQu : UIRootBase
 
         // The bounds are centred at (0,0,44) with size 260x1000x320, which allows x from -130 to
         // 130 and z from -116 to 204.
-        cameraControl = PPPCameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 44), new Vector3(260, 1000, 320)), 15, 1, 70, 1, false);
+        cameraControl = ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 44), new Vector3(260, 1000, 320)), 15, 1, 70, 1, false);
         cameraControl.isAutoRotate = false;
 
         // CameraAreaPos needs a child at index ConfigManager.SceneIndex. GetChild throws for an

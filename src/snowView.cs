@@ -12,10 +12,20 @@ public class SnowView : MonoBehaviour
 	private bool m_bShowSnow;
 
 	/// <summary>
-	/// Stays null until something assigns it, and the static members then do nothing or report
-	/// false.
+	/// Set in Awake; until then the static members do nothing or report false.
 	/// </summary>
 	private static SnowView Inst;
+
+	void Awake()
+	{
+		Inst = this;
+		// Keeps each mesh's own material, for turning the snow off again.
+		m_OrgMat = new Material[Mesh.Length];
+		for (int i = 0; i != Mesh.Length; ++i)
+		{
+			m_OrgMat[i] = Mesh[i].material;
+		}
+	}
 	public static void ChangeView()
 	{
 		if (Inst == null)
