@@ -101,7 +101,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Behaviours()
         {
-            return roots.ToArray().SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>(false)).Where(b => b.awoken).ToArray();
+            return Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.awoken).ToArray();
         }
 
         // Awake on each component of an active object that has not had it, children included.

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using UnityEngine.Networking;
 
@@ -117,17 +118,7 @@ namespace UnityEngine
         // The first active camera, as Unity's MainCamera tag gives it.
         public static Camera main
         {
-            get
-            {
-                foreach (GameObject g in Engine.roots.ToArray())
-                {
-                    foreach (Camera c in g.GetComponentsInChildren<Camera>(false))
-                    {
-                        return c;
-                    }
-                }
-                return null;
-            }
+            get { return FindObjectsOfType<Camera>().FirstOrDefault(); }
         }
     }
 
