@@ -102,6 +102,8 @@ public class GameStart : MonoBehaviour
         }
         finally
         {
+            // Releases the request and its file handler.
+            req.Dispose();
             // The finally block opens a scene on every outcome, including network failure and
             // exceptions.
             if (arrStrSceneName.Length == 0)

@@ -131,12 +131,14 @@ public class UIRootDaDiTu : UIRootBase
     }
 
     /// <summary>
-    /// Adds listeners on every call without removing old ones, so after n opens one confirm click
-    /// runs n handlers.
+    /// Replaces the three buttons' listeners on every open, so one click runs one handler.
     /// </summary>
     private void OnClickbtnKefangyingdao()
     {
         objInputFanghao.gameObject.SetActive(true);
+        btnCloseInput.onClick.RemoveAllListeners();
+        btnQuerenfanghao.onClick.RemoveAllListeners();
+        btnQuxiaoInput.onClick.RemoveAllListeners();
 
         btnCloseInput.onClick.AddListener(delegate ()
         {

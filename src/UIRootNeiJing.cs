@@ -66,9 +66,10 @@ public class UIRootNeiJing : UIRootBase
         btnQueding.onClick.AddListener(OnClickbtnQueding);
 
         btnYudingBack.onClick.AddListener(OnClickYudingback);
-        // Resets the room to 101 on scene start before showing the selection from the shared data.
-        iFanghao = 101;
-        ShowYixuan((int)SingletonBase<SingletonZhufangData>.Instance.Type, SingletonBase<SingletonZhufangData>.Instance.iBianhao);
+        // Takes the kind and room from the shared data, so later picks keep the other half.
+        iQuyuType = (int)SingletonBase<SingletonZhufangData>.Instance.Type;
+        iFanghao = SingletonBase<SingletonZhufangData>.Instance.iBianhao;
+        ShowYixuan(iQuyuType, iFanghao);
     }
 
     private void OnClickbtnFanghao()

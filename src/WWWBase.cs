@@ -51,6 +51,7 @@ public class WWWBase
             // The error hook receives this task, so a handler can read its URL.
             DownLoadError(this);
         }
+        www.Dispose();
     }
 
 }

@@ -62,13 +62,22 @@ public class LodgingTests
         {
             Assert.Equal(model.GetChild(i).name == "fangche102", model.GetChild(i).gameObject.activeSelf);
         }
+
+        // A later pick of room or kind keeps the unit's kind or room.
+        string[] pick = { "click btnFanghao", "click 103", "木屋    103", "click btnQuyuxuanze", "click btnMoguwu", "蘑菇屋    105" };
+        for (int i = 0; i < pick.Length; i += 3)
+        {
+            Play.Do("click btnBack", "tap 3DUIRoot/objMuwu", "tap ObjZhufangXuanze/objMuwuData/105", pick[i], pick[i + 1]);
+            Assert.Equal(pick[i + 2], Play.Get<Text>("txtFanghao").text);
+        }
+        Assert.True(Play.On("Model/moguwu102"));
     }
 
     [Fact]
     public void InteriorViewChoosesKindAndRoomAndReserves()
     {
         Play.Start();
-        Play.Do("open SceneSuYingQu", "wait 0", "open SceneNeiJing", "click btnQuyuxuanze");
+        Play.Do("tap lyg_dixing/lyg_dimian/lyg_suyingqu", "tap 3DUIRoot/objFangche", "tap ObjZhufangXuanze/objFangcheData/101", "click btnQuyuxuanze");
         Assert.True(Play.On("objFangxingxuanze"));
         Play.Do("click btnQuyuxuanze");
         Assert.False(Play.On("objFangxingxuanze"));

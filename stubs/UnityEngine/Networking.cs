@@ -63,6 +63,11 @@ namespace UnityEngine.Networking
             return new UnityWebRequestAsyncOperation();
         }
 
+        public void Dispose()
+        {
+            downloadHandler = null;
+        }
+
         // The body of an http:// or file:// URL; null, with the error, when there is none.
         internal static byte[] Fetch(string url, out string error)
         {

@@ -108,9 +108,14 @@ namespace UnityEngine
 
         public string url { get; }
         public string error { get; }
-        public byte[] bytes { get; }
+        public byte[] bytes { get; private set; }
         public bool isDone { get { return true; } }
         public string text { get { return bytes == null ? "" : Encoding.UTF8.GetString(bytes); } }
+
+        public void Dispose()
+        {
+            bytes = null;
+        }
     }
 
     public class Camera : Behaviour
