@@ -64,11 +64,11 @@ public class LodgingTests
         }
 
         // A later pick of room or kind keeps the unit's kind or room.
-        string[] pick = { "click btnFanghao", "click 103", "木屋    103", "click btnQuyuxuanze", "click btnMoguwu", "蘑菇屋    105" };
-        for (int i = 0; i < pick.Length; i += 3)
+        string[,] picks = { { "click btnFanghao", "click 103", "木屋    103" }, { "click btnQuyuxuanze", "click btnMoguwu", "蘑菇屋    105" } };
+        for (int i = 0; i < 2; i++)
         {
-            Play.Do("click btnBack", "tap 3DUIRoot/objMuwu", "tap ObjZhufangXuanze/objMuwuData/105", pick[i], pick[i + 1]);
-            Assert.Equal(pick[i + 2], Play.Get<Text>("txtFanghao").text);
+            Play.Do("click btnBack", "tap 3DUIRoot/objMuwu", "tap ObjZhufangXuanze/objMuwuData/105", picks[i, 0], picks[i, 1]);
+            Assert.Equal(picks[i, 2], Play.Get<Text>("txtFanghao").text);
         }
         Assert.True(Play.On("Model/moguwu102"));
     }
