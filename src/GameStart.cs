@@ -28,7 +28,7 @@ public class GameStart : MonoBehaviour
 
         // Scene loading paths must be set before the version check, which opens the first scene
         // when it ends.
-        StartCoroutine(checkVerSion(strUrl));
+        StartCoroutine(checkVersion(strUrl));
 
     }
     /// <summary>
@@ -37,7 +37,7 @@ public class GameStart : MonoBehaviour
     /// </summary>
     /// <param name="strUrl"></param>
     /// <returns></returns>
-    IEnumerator checkVerSion(string strUrl)
+    IEnumerator checkVersion(string strUrl)
     {
         //读取路径
         UnityWebRequest req = new UnityWebRequest(strUrl + "/AssetBundles" + "/version.txt");
