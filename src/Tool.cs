@@ -14,7 +14,7 @@ public class Tool
         // false.
         try
         {
-            int i = int.Parse(val);
+            int.Parse(val);
             return true;
         }
         catch (System.Exception)

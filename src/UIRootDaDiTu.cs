@@ -152,7 +152,7 @@ public class UIRootDaDiTu : UIRootBase
 
             // Range(0, 2) returns 0 or 1, so each route shows half the time whatever the room
             // number; the two routes are always shown one at a time.
-            bool bo = Random.Range(0, 2) > 0 ? true : false;
+            bool bo = Random.Range(0, 2) > 0;
             objDaohang.transform.Find("luxian1").gameObject.SetActive(bo);
             objDaohang.transform.Find("luxian2").gameObject.SetActive(!bo);
 

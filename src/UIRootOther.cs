@@ -11,15 +11,15 @@ public class UIRootOther : UIRootBase
         // each one is the place to set per-scene limits.
         if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name.Equals("SceneGeZiBaJie"))
         {
-            ZENDENIACameraControl cameraControl = ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 65), new Vector3(350, 1000, 600)), 15, 1f, 70, 1, false);
+            ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 65), new Vector3(350, 1000, 600)), 15, 1f, 70, 1, false);
         }
         else if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name.Equals("SceneNongQuTiYan"))
         {
-            ZENDENIACameraControl cameraControl = ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 65), new Vector3(350, 1000, 600)), 15, 1f, 70, 1, false);
+            ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 65), new Vector3(350, 1000, 600)), 15, 1f, 70, 1, false);
         }
         else
         {
-            ZENDENIACameraControl cameraControl = ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 65), new Vector3(350, 1000, 600)), 15, 1f, 70, 1, false);
+            ZENDENIACameraControl.Create(Camera.main, GameObject.Find("Models").transform, new Bounds(new Vector3(0, 0, 65), new Vector3(350, 1000, 600)), 15, 1f, 70, 1, false);
         }
     }
 

@@ -106,11 +106,11 @@ public class ZhufangControl : MonoBehaviour
 
                 // Child i must carry FangcheChoose, its first child a SpriteRenderer and its
                 // second a TextMesh, in that order.
-                obj.transform.GetChild(i).transform.GetComponent<FangcheChoose>().type = pair.Key;
-                obj.transform.GetChild(i).transform.GetComponent<FangcheChoose>().state = pair.Value[i].state;
-                obj.transform.GetChild(i).transform.GetComponent<FangcheChoose>().bianhao = pair.Value[i].bianhao;
-                obj.transform.GetChild(i).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = getImgByState(pair.Value[i].state);
-                obj.transform.GetChild(i).transform.GetChild(1).GetComponent<TextMesh>().text = pair.Value[i].bianhao.ToString();
+                obj.transform.GetChild(i).GetComponent<FangcheChoose>().type = pair.Key;
+                obj.transform.GetChild(i).GetComponent<FangcheChoose>().state = pair.Value[i].state;
+                obj.transform.GetChild(i).GetComponent<FangcheChoose>().bianhao = pair.Value[i].bianhao;
+                obj.transform.GetChild(i).GetChild(0).GetComponent<SpriteRenderer>().sprite = getImgByState(pair.Value[i].state);
+                obj.transform.GetChild(i).GetChild(1).GetComponent<TextMesh>().text = pair.Value[i].bianhao.ToString();
             }
         }
     }
