@@ -132,21 +132,19 @@ public class UIRootNeiJing : UIRootBase
     {
         if (btn.Equals(btnFangche))
         {
-            // These numbers are cast to ZhufangType in ShowYixuan, so they must follow that enum's
-            // order.
-            iQuyuType = 0;
+            iQuyuType = (int)ZhufangType.fangche;
         }
         else if (btn.Equals(btnZhangpeng))
         {
-            iQuyuType = 1;
+            iQuyuType = (int)ZhufangType.dazhangpeng;
         }
         else if (btn.Equals(btnMuwu))
         {
-            iQuyuType = 2;
+            iQuyuType = (int)ZhufangType.muwu;
         }
         else if (btn.Equals(btnMoguwu))
         {
-            iQuyuType = 3;
+            iQuyuType = (int)ZhufangType.moguwu;
         }
 
         objFangxingxuanze.gameObject.SetActive(false);
@@ -171,19 +169,19 @@ public class UIRootNeiJing : UIRootBase
     public void ShowYixuan(int quyuType, int fanghaoNum)
     {
         string strfangxing = "";
-        if (quyuType == 0)
+        if (quyuType == (int)ZhufangType.fangche)
         {
             strfangxing = "房车";
         }
-        else if (quyuType == 1)
+        else if (quyuType == (int)ZhufangType.dazhangpeng)
         {
             strfangxing = "帐篷";
         }
-        else if (quyuType == 2)
+        else if (quyuType == (int)ZhufangType.muwu)
         {
             strfangxing = "木屋";
         }
-        else if (quyuType == 3)
+        else if (quyuType == (int)ZhufangType.moguwu)
         {
             strfangxing = "蘑菇屋";
         }
