@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 /// <summary>
-/// 健告数据下载器
+/// 数据下载器
 /// </summary>
 public class WWWHelper : MonoBehaviour
 {

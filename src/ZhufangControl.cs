@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 筑房控制器
+/// 住房控制器
 /// </summary>
 public class ZhufangControl : MonoBehaviour
 {
